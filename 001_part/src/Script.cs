@@ -13,6 +13,7 @@ public class BlockRotate : global::UnityEngine.MonoBehaviour {
 
 [global::System.Serializable]
 public partial class BlockTest : global::UnityEngine.MonoBehaviour {
+	private global::UnityEngine.Transform tr;
 	public virtual void Start() {
 		// Update relies on tr, so it must be assigned here before the first frame.
 		tr = transform;

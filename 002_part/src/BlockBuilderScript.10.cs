@@ -459,7 +459,7 @@ public partial class BlockBuilderScript : MonoBehaviour
 
 					if (blockType == BlockType.number)
 					{
-						if (blockNumber == BlockNumber.no0)
+						if (blockNumber == BlockNumber.count)
 						{
 							go.tag = TagNumberArray[(int)current_number];
 						}
@@ -507,7 +507,7 @@ public partial class BlockBuilderScript : MonoBehaviour
 						if (blockNumber != BlockNumber.tictac && blockNumber != BlockNumber.four)
 							playNumberSound();
 						
-						if (blockNumber == BlockNumber.no0)
+						if (blockNumber == BlockNumber.count)
 						{
 							// Counting numbers advance one per placement and wrap from the last
 							// digit back to no1, skipping no0.

@@ -176,6 +176,27 @@ public partial class BlockBuilderScript : MonoBehaviour {
 				}
 		}
 
+	//helper functions to sort the tags of the pieces a tap can hit
+	private bool isNyk(string tag)
+	{
+		// A placed block carries a colour, cylinder, hollow cube or number tag; index 0 of the
+		// colour and number lists is a mode ("random", "count"), not a tag.
+		return System.Array.IndexOf(TagColorArray, tag) > 0
+			|| System.Array.IndexOf(TagColorCylinderArray, tag) >= 0
+			|| System.Array.IndexOf(TagColorHollowCubeArray, tag) >= 0
+			|| System.Array.IndexOf(TagNumberArray, tag) > 0;
+	}
+
+	private bool isAnimal(string tag)
+	{
+		return System.Array.IndexOf(TagAnimalArray, tag) >= 0;
+	}
+
+	private bool isParticle(string tag)
+	{
+		return tag == "particle";
+	}
+
 	/// <summary>
 	/// The inherited camera component is preferred when it is attached; otherwise the scene's main
 	/// camera is used, which can be null if no camera is tagged MainCamera.

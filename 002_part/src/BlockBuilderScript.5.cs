@@ -3,8 +3,6 @@ using UnityEngine;
 
 public partial class BlockBuilderScript : MonoBehaviour
 {
-    enum InetLoad { my, myown, choice }
-
     /// <summary>
     /// Window callback for GUI.Window. windowID matches the GUI.WindowFunction signature and is not
     /// read. Draws a 4-column by 3-row grid of ready-made constructions, each a picture button with

@@ -468,7 +468,7 @@ public partial class BlockBuilderScript : MonoBehaviour
 
 		// The colour button exists only while placing blocks, because the colour, animal and
 		// number choices only apply to placement.
-		if(actionType == ActionType.placeblock)
+		if(actionType == ActionType.place)
 		{
 			bool colorsPressed = GUI.Button(new Rect(horizontalDefault-(main_button_width+main_margin),(main_margin*2)+main_button_height,main_button_width,main_button_height), color_icon);
 			if(colorsPressed)

@@ -120,7 +120,7 @@ public partial class BlockBuilderScript : MonoBehaviour {
 	private static BlockType blockType = BlockType.cube;
 	private static BlockColor blockColor = BlockColor.random;
 	private static BlockAnimal blockAnimal = BlockAnimal.cow;
-	private static BlockNumber blockNumber = BlockNumber.normal;
+	private static BlockNumber blockNumber = BlockNumber.count;
 	
 	private static int cubeIconShown = 0;
 	
@@ -466,14 +466,14 @@ public partial class BlockBuilderScript : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// The "normal" number mode shows the currently selected digit. Tic-tac-toe shows O or X, and
+	/// The "count" number mode shows the currently selected digit. Tic-tac-toe shows O or X, and
 	/// "four" shows a red or blue cylinder, depending on current_gameswitch.
 	/// </summary>
 	private static void SetNumberTexture()
 	{
 		string block_texture_name;
 	
-		if (blockNumber == BlockNumber.normal)
+		if (blockNumber == BlockNumber.count)
 		{
 			color_icon = LoadTexture("count");
 			block_texture_name = TagNumberArray[(int)current_number] + "_icon";
