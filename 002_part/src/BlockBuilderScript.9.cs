@@ -605,4 +605,186 @@ public partial class BlockBuilderScript : MonoBehaviour {
 				go.renderer.material.mainTexture = LoadTexture(go.tag);
 			}
 	}
+
+	/// <summary>
+	/// Builds a fire truck facing +x: six black wheels, a long red body, a white cab with a blue
+	/// light, and a grey ladder with white rungs on top.
+	/// </summary>
+	void SetFiretruck(){
+		//Wheels and chassis
+		for(int x = 0 ; x < 3 ; x ++){
+			for(int z = 0 ; z < 2 ; z ++){
+				// Wheels at x = -3, 0 and 3 on both sides, under the middle of each long body block.
+				Vector3 v = new Vector3(x*3-3, 0.5f, z*2-1);
+				GameObject go = BlockBuilderInstantiate (defCylinderPrefab, v , Quaternion.identity) as GameObject;
+				go.tag = "black_cylinder";
+				go.renderer.material.mainTexture = LoadTexture("black");
+			}
+			// The chassis fills the row between the wheels, so the middle of the body rests on it.
+			Vector3 vv = new Vector3(x*3-3, 0.5f, 0);
+			GameObject ggo = BlockBuilderInstantiate (defPrefab, vv , Quaternion.identity) as GameObject;
+			ggo.tag = "black";
+			ggo.renderer.material.mainTexture = LoadTexture(ggo.tag);
+			ggo.transform.localScale = new Vector3(3,1,1);
+		}
+		//Body
+		for(int y = 0 ; y < 2 ; y ++){
+			for(int x = 0 ; x < 3 ; x ++){
+				for(int z = 0 ; z < 3 ; z ++){
+					// The upper layer stops at x = 1, leaving x = 2 to 4 for the cab.
+					if(!(y == 1 && x == 2)){
+						Vector3 v = new Vector3(x*3-3, 1.5f+y, z-1);
+						GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+						go.tag = "red";
+						go.renderer.material.mainTexture = LoadTexture(go.tag);
+						go.transform.localScale = new Vector3(3,1,1);
+					}
+				}
+			}
+		}
+		//Cab
+		for(int y = 0 ; y < 2 ; y ++){
+			for(int x = 0 ; x < 3 ; x ++){
+				// x = 2 is one red layer that closes the body. The cab at x = 3 and 4 is two layers
+				// tall, with a grey windscreen at the front of the upper layer.
+				if(!(y == 1 && x == 0)){
+					Vector3 v = new Vector3(2+x, 2.5f+y, 0);
+					GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+					if(x == 0){
+						go.tag = "red";
+						go.renderer.material.mainTexture = LoadTexture(go.tag);
+					}else if(y == 1 && x == 2){
+						go.tag = "grey";
+						go.renderer.material.mainTexture = LoadTexture(go.tag);
+					}else{
+						go.tag = "white";
+						go.renderer.material.mainTexture = LoadTexture(go.tag);
+					}
+					go.transform.localScale = new Vector3(1,1,3);
+				}
+			}
+		}
+		//Light
+		Vector3 v2 = new Vector3(3, 4.5f, 0);
+		GameObject go2 = BlockBuilderInstantiate (defPrefab, v2 , Quaternion.identity) as GameObject;
+		go2.tag = "blue";
+		go2.renderer.material.mainTexture = LoadTexture(go2.tag);
+		//Ladder
+		for(int x = 0 ; x < 2 ; x ++){
+			for(int z = 0 ; z < 2 ; z ++){
+				// Two grey rails on the body sides, from x = -4 to 1.
+				Vector3 v = new Vector3(x*3-3, 3.5f, z*2-1);
+				GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+				go.tag = "grey";
+				go.renderer.material.mainTexture = LoadTexture(go.tag);
+				go.transform.localScale = new Vector3(3,1,1);
+			}
+		}
+		for(int x = 0 ; x < 3 ; x ++){
+			// White rungs between the rails at x = -3, -1 and 1.
+			Vector3 v = new Vector3(x*2-3, 3.5f, 0);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "white";
+			go.renderer.material.mainTexture = LoadTexture(go.tag);
+		}
+	}
+
+	/// <summary>
+	/// Builds an aeroplane facing +z: a white fuselage on five black wheels, wide wings with red
+	/// tips and grey engines, a blue cockpit and a red tail fin.
+	/// </summary>
+	void SetPlane(){
+		//Wheels
+		for(int x = 0 ; x < 3 ; x ++){
+			// Main wheels at x = -3, 0 and 3, one under each piece of the wing spar.
+			Vector3 v = new Vector3(x*3-3, 0.5f, 0);
+			GameObject go = BlockBuilderInstantiate (defCylinderPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "black_cylinder";
+			go.renderer.material.mainTexture = LoadTexture("black");
+		}
+		for(int z = 0 ; z < 2 ; z ++){
+			// Nose wheel at z = 3 and tail wheel at z = -3.
+			Vector3 v = new Vector3(0, 0.5f, z*6-3);
+			GameObject go = BlockBuilderInstantiate (defCylinderPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "black_cylinder";
+			go.renderer.material.mainTexture = LoadTexture("black");
+		}
+		//Wing spar and lower fuselage
+		for(int x = 0 ; x < 3 ; x ++){
+			Vector3 v = new Vector3(x*3-3, 1.5f, 0);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "grey";
+			go.renderer.material.mainTexture = LoadTexture(go.tag);
+			go.transform.localScale = new Vector3(3,1,1);
+		}
+		for(int z = 0 ; z < 2 ; z ++){
+			// The lower fuselage runs from z = -3 to -1 and from 1 to 3, in front of and behind
+			// the spar.
+			Vector3 v = new Vector3(0, 1.5f, z*4-2);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "white";
+			go.renderer.material.mainTexture = LoadTexture(go.tag);
+			go.transform.localScale = new Vector3(1,1,3);
+		}
+		//Wing and upper fuselage
+		for(int x = 0 ; x < 9 ; x ++){
+			// Nine pieces laid side by side on the spar make the wing, from x = -4 to 4. The middle
+			// piece is part of the fuselage, and the two outermost pieces are red tips.
+			Vector3 v = new Vector3(x-4, 2.5f, 0);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			if(x == 0 || x == 8){
+				go.tag = "red";
+				go.renderer.material.mainTexture = LoadTexture(go.tag);
+			}else{
+				go.tag = "white";
+				go.renderer.material.mainTexture = LoadTexture(go.tag);
+			}
+			go.transform.localScale = new Vector3(1,1,3);
+		}
+		for(int z = 0 ; z < 2 ; z ++){
+			// The upper fuselage reaches one block further than the lower, to z = -4 and 4.
+			Vector3 v = new Vector3(0, 2.5f, z*6-3);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "white";
+			go.renderer.material.mainTexture = LoadTexture(go.tag);
+			go.transform.localScale = new Vector3(1,1,3);
+		}
+		//Cockpit and engines
+		for(int z = 0 ; z < 2 ; z ++){
+			Vector3 v = new Vector3(0, 3.5f, 1+z);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			go.tag = "blue";
+			go.renderer.material.mainTexture = LoadTexture(go.tag);
+
+			// One engine sits on each wing, at x = -2 and 2.
+			Vector3 vv = new Vector3(z*4-2, 3.5f, 0);
+			GameObject ggo = BlockBuilderInstantiate (defCylinderPrefab, vv , Quaternion.identity) as GameObject;
+			ggo.tag = "grey_cylinder";
+			ggo.renderer.material.mainTexture = LoadTexture("grey");
+		}
+		//Tail
+		Vector3 v2 = new Vector3(0, 3.5f, -4);
+		GameObject go2 = BlockBuilderInstantiate (defPrefab, v2 , Quaternion.identity) as GameObject;
+		go2.tag = "white";
+		go2.renderer.material.mainTexture = LoadTexture(go2.tag);
+		go2.transform.localScale = new Vector3(3,1,1);
+		for(int y = 0 ; y < 2 ; y ++){
+			// A white block and a red one in front of the fin, so it slopes toward the nose.
+			Vector3 v = new Vector3(0, 3.5f+y, -3);
+			GameObject go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
+			if(y == 0){
+				go.tag = "white";
+				go.renderer.material.mainTexture = LoadTexture(go.tag);
+			}else{
+				go.tag = "red";
+				go.renderer.material.mainTexture = LoadTexture(go.tag);
+			}
+		}
+		// The fin is three layers tall (centres 4.5 to 6.5), standing on the tailplane.
+		Vector3 v3 = new Vector3(0, 5.5f, -4);
+		GameObject go3 = BlockBuilderInstantiate (defPrefab, v3 , Quaternion.identity) as GameObject;
+		go3.tag = "red";
+		go3.renderer.material.mainTexture = LoadTexture(go3.tag);
+		go3.transform.localScale = new Vector3(1,3,1);
+	}
 }
