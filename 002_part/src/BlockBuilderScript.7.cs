@@ -256,15 +256,15 @@ public partial class BlockBuilderScript : MonoBehaviour {
 			return;
 		}
 
-		if (Slot1State == StateEnum.none && File.Exists(Application.persistentDataPath + "/1.png")) {
+		if (Slot1State == StateEnum.capture && File.Exists(Application.persistentDataPath + "/1.png")) {
 			Slot1State = StateEnum.file;
 		}
 
-		if (Slot2State == StateEnum.none && File.Exists(Application.persistentDataPath + "/2.png")) {
+		if (Slot2State == StateEnum.capture && File.Exists(Application.persistentDataPath + "/2.png")) {
 			Slot2State = StateEnum.file;
 		}
 
-		if (Slot3State == StateEnum.none && File.Exists(Application.persistentDataPath + "/3.png")) {
+		if (Slot3State == StateEnum.capture && File.Exists(Application.persistentDataPath + "/3.png")) {
 			Slot3State = StateEnum.file;
 		}
 
@@ -287,15 +287,15 @@ public partial class BlockBuilderScript : MonoBehaviour {
 			SetIcon3();
 		}
 
-		if (Slot1oState == StateEnum.none && File.Exists(Application.persistentDataPath + "/1o.png")) {
+		if (Slot1oState == StateEnum.capture && File.Exists(Application.persistentDataPath + "/1o.png")) {
 			Slot1oState = StateEnum.file;
 		}
 
-		if (Slot2oState == StateEnum.none && File.Exists(Application.persistentDataPath + "/2o.png")) {
+		if (Slot2oState == StateEnum.capture && File.Exists(Application.persistentDataPath + "/2o.png")) {
 			Slot2oState = StateEnum.file;
 		}
 
-		if (Slot3oState == StateEnum.none && File.Exists(Application.persistentDataPath + "/3o.png")) {
+		if (Slot3oState == StateEnum.capture && File.Exists(Application.persistentDataPath + "/3o.png")) {
 			Slot3oState = StateEnum.file;
 		}
 
