@@ -23,12 +23,17 @@ public sealed class Game {
 
 	public Game(params string[] args) : this(NewFolder(), args) { }
 
-	public Game(string data, params string[] args) {
+	Game(string data, string[] args) {
 		FreshStatics();
 		Data = data;
 		Console.SetOut(output);
 		Player.Start(args.Concat(new[] { "--data", data }).ToArray());
 	}
+
+	/// <summary>
+	/// A new start on the data folder an earlier game left.
+	/// </summary>
+	public static Game InFolder(string data, params string[] args) { return new Game(data, args); }
 
 	public static string NewFolder() {
 		string path = Path.Combine(Path.GetTempPath(), "bbtest-" + Guid.NewGuid().ToString("N"));
@@ -77,10 +82,10 @@ public sealed class Game {
 	static string[] Lines(string s) { return s.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.TrimEnd('\r')).ToArray(); }
 
 	/// <summary>
-	/// The last drawn button showing this texture or text; null when none.
+	/// The first drawn button showing this texture or text; null when none.
 	/// </summary>
 	public Control Button(string content) {
-		return Gui().LastOrDefault(c => c.Kind == "Button" && c.Content == content);
+		return Gui().FirstOrDefault(c => c.Kind == "Button" && c.Content == content);
 	}
 
 	public string Click(string buttonContent) {
