@@ -5,9 +5,9 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+	public enum TextAnchor { UpperLeft, UpperCenter, MiddleLeft, MiddleCenter, LowerCenter }
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill, ScaleToFit }
 
 	public class GUIStyleState {
 		public Color textColor;
@@ -85,7 +85,6 @@ namespace UnityEngine {
 		public static bool Button(Rect position, Texture image) { return Clicked(Draw("Button", position, Name(image))); }
 		public static bool Button(Rect position, string text) { return Clicked(Draw("Button", position, text)); }
 
-		public static void Label(Rect position, string text) { Draw("Label", position, text); }
 		public static void Label(Rect position, string text, GUIStyle style) { Draw("Label", position, text); }
 
 		public static string TextField(Rect position, string text, GUIStyle style) {

@@ -9,16 +9,12 @@ namespace UnityEngine {
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
 	}
 
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -192,9 +188,6 @@ namespace UnityEngine {
 		public static Color red { get { return new Color(1, 0, 0); } }
 		public static Color white { get { return new Color(1, 1, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92f, 0.016f); } }
-		public override string ToString() {
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public struct Rect {
@@ -210,11 +203,10 @@ namespace UnityEngine {
 	}
 
 	public static class Random {
-		internal static System.Random source = new System.Random();
+		static System.Random source = new System.Random();
 		/// <summary>
 		/// The upper bound is left out, as the engine does for whole numbers.
 		/// </summary>
 		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)source.NextDouble() * (max - min); }
 	}
 }

@@ -28,7 +28,7 @@ namespace UnityEngine {
 		internal Object Copy() { return (Object)MemberwiseClone(); }
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane }
+	public enum PrimitiveType { Sphere }
 
 	public class GameObject : Object {
 		public string tag = "Untagged";
@@ -44,10 +44,7 @@ namespace UnityEngine {
 		public static GameObject CreatePrimitive(PrimitiveType type) {
 			GameObject go = new GameObject(type.ToString());
 			go.AddComponent<Renderer>();
-			if (type == PrimitiveType.Sphere)
-				go.AddComponent<SphereCollider>();
-			else
-				go.AddComponent<BoxCollider>();
+			go.AddComponent<SphereCollider>();
 			return go;
 		}
 
@@ -106,11 +103,7 @@ namespace UnityEngine {
 		internal virtual void Copied() { }
 	}
 
-	public class Behaviour : Component {
-		public bool enabled = true;
-	}
-
-	public class MonoBehaviour : Behaviour {
+	public class MonoBehaviour : Component {
 		internal bool started;
 
 		public Coroutine StartCoroutine(IEnumerator routine) {
@@ -126,10 +119,7 @@ namespace UnityEngine {
 		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
-		public Vector3 eulerAngles {
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public void Rotate(float xAngle, float yAngle, float zAngle) {
 			rotation = rotation * Quaternion.Euler(xAngle, yAngle, zAngle);
@@ -146,7 +136,7 @@ namespace UnityEngine {
 		public void LookAt(Vector3 worldPosition) { rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up); }
 	}
 
-	public class Camera : Behaviour {
+	public class Camera : Component {
 		public float fieldOfView = 60;
 
 		/// <summary>
@@ -337,7 +327,7 @@ namespace UnityEngine {
 		public float length;
 	}
 
-	public class AudioSource : Behaviour {
+	public class AudioSource : Component {
 		public AudioClip clip;
 		public float volume = 1, pitch = 1, minDistance = 1;
 		public bool loop, playOnAwake = true;
