@@ -17,16 +17,11 @@ public class ConstructionTests {
 		return game;
 	}
 
-	static void Open(Game game, string button) {
-		game.Click(game.Constructions);
-		game.Click(button);
-	}
-
 	/// <summary>
 	/// Slot buttons of the save window: local 1 to 3, then online 1 to 3.
 	/// </summary>
 	static string Save(Game game, int index) {
-		Open(game, "save");
+		game.Open("save");
 		return game.Click(game.Gui().Where(c => c.Kind == "Button" && c.Content == "empty").ElementAt(index));
 	}
 
@@ -35,13 +30,13 @@ public class ConstructionTests {
 		Game game = new Game();
 		foreach (string preset in new[] { "tower", "city", "numbers", "castle", "bridge", "farm", "whitecastle", "giraffe", "elephant", "firetruck", "plane", "empty" }) {
 			game.Tap(game.Scene().First(t => t.Tag == "ball"));
-			Open(game, preset);
+			game.Open(preset);
 			Assert.Equal(preset, game.Constructions.Content);
 			Assert.DoesNotContain(game.Gui(), c => c.Kind == "Window");
 			Assert.Equal(Vector3.zero, game.Scene().First(t => t.Tag == "ball").Velocity);
 			Assert.Equal(preset == "empty", game.Blocks().Count == 0);
 		}
-		Open(game, "numbers");
+		game.Open("numbers");
 		Assert.Equal(45, game.Blocks().Count);
 		Assert.Equal(9, game.Blocks().Count(b => b.Tag == "no9"));
 	}
@@ -71,8 +66,8 @@ public class ConstructionTests {
 		Assert.Equal(1024, new Texture2DFile(Path.Combine(game.Data, "1.png")).Width);
 		Assert.Contains(game.Gui(), c => c.Kind == "Texture" && c.Content == "1.png");
 
-		Open(game, "empty");
-		Open(game, "load");
+		game.Open("empty");
+		game.Open("load");
 		Assert.Contains(game.Gui(), c => c.Kind == "Texture" && c.Content == "1.png");
 		game.Click(game.Gui().First(c => c.Kind == "Button" && c.Content == "empty" && c.Y > 100));
 		Assert.Equal(saved, game.Blocks().Select(b => b.Position));
@@ -105,7 +100,7 @@ public class ConstructionTests {
 			Assert.Contains("facebook post: My latest contruction in Block Builder: Tall Tower", shared);
 			Assert.Contains("alert: Facebook | Screenshot shared on your wall.", shared);
 
-			Open(game, "empty");
+			game.Open("empty");
 			Save(game, 4);
 			Assert.Contains("alert: Error | error", game.Do("prompt Nothing"));
 			Assert.False(File.Exists(Path.Combine(game.Data, "2o.png")));
@@ -120,26 +115,26 @@ public class ConstructionTests {
 			Save(game, 4);
 			game.Do("prompt Tall Tower", "alert No");
 
-			Open(game, "empty");
-			Open(game, "load");
+			game.Open("empty");
+			game.Open("load");
 			game.Click("myown");
 			game.Click(game.Gui().Where(c => c.Kind == "Button" && c.Content == "empty").ElementAt(4));
 			game.Do("wait 0.1");
 			Assert.Equal(saved, game.Blocks().Select(b => b.Position));
 
-			Open(game, "empty");
-			Open(game, "load");
+			game.Open("empty");
+			game.Open("load");
 			game.Click("newest");
 			game.Do("wait 0.1");
 			Assert.Equal(33, game.Blocks().Count);
 
-			Open(game, "empty");
-			Open(game, "load");
+			game.Open("empty");
+			game.Open("load");
 			Assert.Contains("prompt: Search", game.Click("search"));
 			game.Do("prompt tall tower", "wait 0.1");
 			Assert.Equal(33, game.Blocks().Count);
 
-			Open(game, "load");
+			game.Open("load");
 			game.Click("search");
 			game.Do("prompt castle", "wait 0.1");
 			Assert.Equal(33, game.Blocks().Count);
@@ -149,7 +144,7 @@ public class ConstructionTests {
 	[Fact]
 	public void StoreSellsNothingInTheFreeVersionAndPlaysAfterThePurchase() {
 		Game game = new Game();
-		Open(game, "store");
+		game.Open("store");
 		Assert.Contains(game.Gui(), c => c.Kind == "Label" && c.Content == "Access to more features:");
 		string bought = game.Click("BUY");
 		Assert.Contains("billing: purchase " + Upgrade, bought);
@@ -158,15 +153,14 @@ public class ConstructionTests {
 		Assert.Null(game.Button("BUY"));
 
 		IABAndroidManager.purchaseSucceeded(Upgrade, "");
-		Open(game, "store");
+		game.Open("store");
 		Assert.Contains("open url: market://", game.Click("PLAY"));
 	}
 
 	[Fact]
 	public void RateAsksForAReview() {
 		Game game = new Game();
-		game.Click(game.Constructions);
-		Assert.Contains("review: Rate Block Builder", game.Click("rate"));
+		Assert.Contains("review: Rate Block Builder", game.Open("rate"));
 	}
 }
 

@@ -110,6 +110,14 @@ public sealed class Game {
 	}
 
 	/// <summary>
+	/// Clicks a button of the constructions window (top left).
+	/// </summary>
+	public string Open(string button) {
+		Click(Constructions);
+		return Click(button);
+	}
+
+	/// <summary>
 	/// Picks an option from the colour, animal or number window.
 	/// </summary>
 	public string Choose(string option) {
@@ -124,8 +132,6 @@ public sealed class Game {
 		Click(Menu);
 		return Click(icon);
 	}
-
-	public string Quit() { return Do("quit"); }
 }
 
 public class Control {

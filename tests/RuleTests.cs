@@ -12,8 +12,7 @@ public class RuleTests {
 	}
 
 	static void LoadRandom(Game game) {
-		game.Click(game.Constructions);
-		game.Click("load");
+		game.Open("load");
 		game.Click("newest");
 		game.Do("wait 0.1");
 	}
@@ -81,15 +80,13 @@ public class RuleTests {
 	public void EmptySlotsLoadAnEmptySceneLocallyAndNothingOnline() {
 		using (new Server()) {
 			Game game = new Game();
-			game.Click(game.Constructions);
-			game.Click("load");
+			game.Open("load");
 			game.Click("myown");
 			game.Click(game.Gui().Where(c => c.Kind == "Button" && c.Content == "empty").ElementAt(5));
 			Assert.Contains("Download Done: error", game.Do("wait 0.1"));
 			Assert.Equal(32, game.Blocks().Count);
 
-			game.Click(game.Constructions);
-			game.Click("load");
+			game.Open("load");
 			game.Click(game.Gui().Where(c => c.Kind == "Button" && c.Content == "empty").ElementAt(2));
 			Assert.Empty(game.Blocks());
 		}

@@ -69,8 +69,7 @@ public class ToyTests {
 		Assert.DoesNotContain("sound:", game.Do("collide block(Clone) 1.5"));
 		Assert.Matches("sound: sound_block[23]", game.Do("collide block(Clone) 3"));
 		Assert.Contains("sound: sound_bounce", game.Do("collide Sphere 3"));
-		game.Click(game.Constructions);
-		game.Click("farm");
+		game.Open("farm");
 		Assert.DoesNotContain("sound:", game.Do("collide cow(Clone) 3"));
 		Assert.Matches("sound: sound_cow[12]", game.Do("collide cow(Clone) 5"));
 	}
