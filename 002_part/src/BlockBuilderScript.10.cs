@@ -441,9 +441,8 @@ public partial class BlockBuilderScript : MonoBehaviour
 					// actual block creation
 					GameObject go;
 
-					// The four-in-a-row mode always uses the cylinder model, whatever the block
-					// type.
-					if (blockNumber == BlockNumber.four || blockType == BlockType.cylinder)
+					// While placing numbers, the four-in-a-row mode uses the cylinder model.
+					if ((blockType == BlockType.number && blockNumber == BlockNumber.four) || blockType == BlockType.cylinder)
 						go = BlockBuilderInstantiate(defCylinderPrefab, pos, rot);
 					else if (blockType == BlockType.cube_hollow)
 						go = BlockBuilderInstantiate(defHollowCubePrefab, pos, rot);

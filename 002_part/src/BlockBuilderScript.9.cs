@@ -365,7 +365,7 @@ public partial class BlockBuilderScript : MonoBehaviour {
 				                (-1 + z));
 				go = BlockBuilderInstantiate (defPrefab, v , Quaternion.identity) as GameObject;
 				go.tag = "purple";
-				go.renderer.material.mainTexture = LoadTexture("grey");
+				go.renderer.material.mainTexture = LoadTexture("purple");
 			}
 			}//yのf
 			}//zのfor
