@@ -165,6 +165,10 @@ public class BuildingTests {
 		game.Choose("four_icon");
 		game.Do("click 600 330", "click 571 330");
 		Assert.Equal(new[] { "red_cylinder", "blue_cylinder" }, game.Blocks().Skip(game.Blocks().Count - 2).Select(b => b.Tag));
+
+		game.Tool("cube_icon");
+		game.Do("click " + Tile);
+		Assert.Equal("block(Clone)", game.Blocks().Last().Name);
 	}
 
 	[Fact]

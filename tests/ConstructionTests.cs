@@ -39,6 +39,8 @@ public class ConstructionTests {
 		game.Open("numbers");
 		Assert.Equal(45, game.Blocks().Count);
 		Assert.Equal(9, game.Blocks().Count(b => b.Tag == "no9"));
+		game.Open("whitecastle");
+		Assert.All(game.Blocks().Where(b => b.Name == "block(Clone)"), b => Assert.Equal(b.Tag, b.Texture));
 	}
 
 	[Fact]
