@@ -69,9 +69,9 @@ public class BlockSoundScript : MonoBehaviour {
 					PlayAnimalSound(PigSound(), collision.relativeVelocity.magnitude);
 					break;
 				case "ball":
-					// The ball source is created on the first ball that bounces and lives on that
-					// object; if that ball is destroyed, later Play calls hit a destroyed source.
-					if (BallSound == null) {
+					// The ball source lives on the ball that bounced first; it is made again on
+					// this ball when that one has been destroyed.
+					if (BallSound == null || !ballAudioSource) {
 						BallSound = Resources.Load("sound_bounce") as AudioClip;
 						ballAudioSource = gameObject.AddComponent<AudioSource>();
 						ballAudioSource.clip = BallSound;

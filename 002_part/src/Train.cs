@@ -43,8 +43,9 @@ public class Train : MonoBehaviour {
 				if(runTrain) {
 					runTrain = false;
 				} else {
-					// The sound source is created once on the first start and reused after that.
-					if (TrainSound == null) {
+					// The sound source is created on the first start and reused after that, unless
+					// the train it was on has been destroyed.
+					if (TrainSound == null || !trainAudioSource) {
 						TrainSound = Resources.Load("train_sound") as AudioClip;
 						trainAudioSource = gameObject.AddComponent<AudioSource>();
 						trainAudioSource.clip = TrainSound;
