@@ -139,6 +139,14 @@ public class BuildingTests {
 		Thing pig = game.Blocks().Single(b => b.Tag == "pig");
 		Assert.Equal(new Vector3(270, 180, 0), pig.Rotation);
 		Assert.Equal(new Vector3(-4, 0.5f, 4), pig.Position);
+
+		game.Tool("cube_icon");
+		game.Tap(pig);
+		game.Tap(pig);
+		game.Tool("animal");
+		game.Choose("sheep");
+		game.Tap(pig);
+		Assert.Equal(4, game.Blocks().Single(b => b.Tag == "sheep").Position.y, 1);
 	}
 
 	[Fact]

@@ -94,7 +94,10 @@ public class ConstructionTests {
 		using (new Server()) {
 			Game game = BuiltOnTile();
 			Assert.Contains("prompt: Name your construction", Save(game, 4));
-			Assert.Contains("alert: Construction Saved", game.Do("prompt Tall Tower"));
+			Save(game, 4);
+			string saved = game.Do("prompt Tall Tower");
+			Assert.Contains("alert: Construction Saved", saved);
+			Assert.Contains("Upload Done: 1", saved);
 			Assert.True(File.Exists(Path.Combine(game.Data, "2o.png")));
 			Assert.Contains(game.Gui(), c => c.Kind == "Texture" && c.Content == "2o.png");
 

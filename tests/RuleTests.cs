@@ -63,16 +63,16 @@ public class RuleTests {
 	[InlineData(100, "IPhonePlayer", "960x640")]
 	public void PastTheMostBlocksNoneMoreAndTheWarningShows(int most, string platform, string screen) {
 		using (Server server = new Server()) {
-			server.Upload("other", 1, "many", Row(most));
+			server.Upload("other", 1, "many", Row(most - 1));
 			Game game = new Game("--platform", platform, "--screen", screen);
 			LoadRandom(game);
 			game.Tool("cube_icon");
 			Assert.DoesNotContain(game.Gui(), c => c.Content == "MAXIUM NUMBER OF BLOCKS USED");
 			game.Tap(Tile(game));
-			Assert.Equal(most + 1, game.Blocks().Count);
+			Assert.Equal(most, game.Blocks().Count);
 			Assert.Contains(game.Gui(), c => c.Content == "MAXIUM NUMBER OF BLOCKS USED");
 			game.Tap(Tile(game));
-			Assert.Equal(most + 1, game.Blocks().Count);
+			Assert.Equal(most, game.Blocks().Count);
 		}
 	}
 

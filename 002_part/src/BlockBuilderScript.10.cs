@@ -146,9 +146,8 @@ public partial class BlockBuilderScript : MonoBehaviour
 			}
 			else if (!isParticle(hit.collider.tag))
 			{
-				// The limit uses greater-than, so one more piece can still be placed when the
-				// count equals max_blocks.
-				if (arrayOfGameObjects.Count > max_blocks)
+				// No piece is placed once the count has reached max_blocks.
+				if (arrayOfGameObjects.Count >= max_blocks)
 					return;
 
 				Vector3 pos;
@@ -332,9 +331,7 @@ public partial class BlockBuilderScript : MonoBehaviour
 							if (isParticle(h1.collider.tag))
 								return;
 
-							// Sheep sit 1.4 higher per level while the probe only moves 1, so the
-							// probe can meet the same piece on the next pass.
-							pos             += new Vector3(0f, 1.4f, 0f);
+							pos             += new Vector3(0f, 1f, 0f);
 							point_off       += new Vector3(0f, 1f, 0f);
 						}
 					}

@@ -389,9 +389,8 @@ public partial class BlockBuilderScript : MonoBehaviour
 		mySaveWindowRect.Set((horizontalDefault-window_save_width)/2,(verticalDefault-window_save_height)/2, window_save_width, window_save_height);
 	
 		
-		// Strictly greater, so the warning appears only once the count has gone past max_blocks,
-		// not when it equals it.
-		if(arrayOfGameObjects.Count > max_blocks)
+		// The warning shows once the count has reached max_blocks, when no more can be placed.
+		if(arrayOfGameObjects.Count >= max_blocks)
 		{
 			if(Application.systemLanguage == SystemLanguage.Danish)
 				ShowText("MAXIUM ANTAL KLODSER BRUGT", false);

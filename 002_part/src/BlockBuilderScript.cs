@@ -187,6 +187,7 @@ public partial class BlockBuilderScript : MonoBehaviour {
 	private bool listenDownload;
 	
 	private string uploadString;
+	private System.Action<string> promptHandler;
 	
 	private int currentOnlineSlot;
 	
@@ -279,9 +280,10 @@ public partial class BlockBuilderScript : MonoBehaviour {
 
 	private void ShowPromptWithOneField(string title, string message, System.Action<string> handler)
     {
-		// The handler is added on every prompt and has to be removed by the handler itself (see
-		// UploadNameEntered). Otherwise a later prompt would call it again, once for each earlier
-		// subscription.
+		// The handler removes itself when a name is entered (see UploadNameEntered); the handler
+		// of an earlier prompt that got no name is removed here, so only this prompt's one runs.
+		RemovePromptHandler(promptHandler);
+		promptHandler = handler;
 		EtceteraAndroidManager.promptFinishedWithTextEvent += handler;
 		string yesString = (Application.systemLanguage == SystemLanguage.Danish) ? "Ja" : "Yes";
 		string noString = (Application.systemLanguage == SystemLanguage.Danish) ? "Nej" : "No";
