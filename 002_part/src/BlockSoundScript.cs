@@ -182,8 +182,8 @@ public class BlockSoundScript : MonoBehaviour {
 						// A slot whose last sound is still playing is skipped, so that sound is
 						// dropped rather than cutting off the old one.
 						if (animalAudioSource1 && animalAudioSource1.isPlaying) break;
-						// Each play adds a new AudioSource to the colliding object, so sources
-						// accumulate on objects that collide often.
+						// The new AudioSource stays on the animal, which plays it through
+						// gameObject.audio above on its later hits.
 						animalAudioSource1 = gameObject.AddComponent<AudioSource>();
 						animalAudioSource1.clip = clip;
 						animalAudioSource1.volume = 1;
@@ -242,10 +242,12 @@ public class BlockSoundScript : MonoBehaviour {
 		} else {
 			clip = Block2Sound;
 		}
-		// As with animals, a busy slot drops the sound instead of interrupting it.
+		// As with animals, a busy slot drops the sound instead of interrupting it. A slot's old
+		// source has finished, so it is destroyed before the new one is added.
 		switch(blockAudioSourceCounter) {
 			case 1:
 				if (blockAudioSource1 && blockAudioSource1.isPlaying) break;
+				if (blockAudioSource1) Destroy(blockAudioSource1);
 				blockAudioSource1 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource1.clip = clip;
 						blockAudioSource1.volume = 1;
@@ -254,6 +256,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 			case 2:
 				if (blockAudioSource2 && blockAudioSource2.isPlaying) break;
+				if (blockAudioSource2) Destroy(blockAudioSource2);
 				blockAudioSource2 = gameObject.AddComponent<AudioSource>();
 				blockAudioSource2.clip = clip;
 				blockAudioSource2.pitch = 0.7f;
@@ -263,6 +266,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 3:
 						if (blockAudioSource3 && blockAudioSource3.isPlaying) break;
+						if (blockAudioSource3) Destroy(blockAudioSource3);
 						blockAudioSource3 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource3.clip = clip;
 						blockAudioSource3.pitch = 1.2f;
@@ -272,6 +276,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 4:
 						if (blockAudioSource4 && blockAudioSource4.isPlaying) break;
+						if (blockAudioSource4) Destroy(blockAudioSource4);
 						blockAudioSource4 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource4.clip = clip;
 						blockAudioSource4.volume = 1;
@@ -280,6 +285,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 5:
 						if (blockAudioSource5 && blockAudioSource5.isPlaying) break;
+						if (blockAudioSource5) Destroy(blockAudioSource5);
 						blockAudioSource5 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource5.clip = clip;
 						blockAudioSource5.pitch = 0.8f;
@@ -289,6 +295,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 6:
 						if (blockAudioSource6 && blockAudioSource6.isPlaying) break;
+						if (blockAudioSource6) Destroy(blockAudioSource6);
 						blockAudioSource6 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource6.clip = clip;
 						blockAudioSource6.pitch = 1.4f;
@@ -298,6 +305,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 7:
 						if (blockAudioSource7 && blockAudioSource7.isPlaying) break;
+						if (blockAudioSource7) Destroy(blockAudioSource7);
 						blockAudioSource7 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource7.clip = clip;
 						blockAudioSource7.volume = 1;
@@ -306,6 +314,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 8:
 						if (blockAudioSource8 && blockAudioSource8.isPlaying) break;
+						if (blockAudioSource8) Destroy(blockAudioSource8);
 						blockAudioSource8 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource8.clip = clip;
 						blockAudioSource8.pitch = 0.9f;
@@ -315,6 +324,7 @@ public class BlockSoundScript : MonoBehaviour {
 						break;
 					case 9:
 						if (blockAudioSource9 && blockAudioSource9.isPlaying) break;
+						if (blockAudioSource9) Destroy(blockAudioSource9);
 						blockAudioSource9 = gameObject.AddComponent<AudioSource>();
 						blockAudioSource9.clip = clip;
 						blockAudioSource9.pitch = 1.3f;

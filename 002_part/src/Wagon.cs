@@ -15,8 +15,8 @@ public class Wagon : MonoBehaviour {
 		trainScript = train.GetComponent<Train>();
 	}
 	
-	// Update is called once per frame
-	void Update () {
+	// LateUpdate runs after every Update, so the wagon moves in the same frames as the train
+	void LateUpdate () {
 			if(trainScript.runTrain){
 				// Angle and centre must match Train so the wagons keep their spacing.
 				tr.RotateAround(center.transform.position,Vector3.up,-20*Time.deltaTime);
